@@ -29,5 +29,6 @@ public class ProgramTests
 
         Assert.Equal(0, Main("license"));
         Assert.Equal("License", title);
+        Assert.Equal("ITHit.WebDAV.Server.Wizard", Assembly.Load("ITHit.WebDAV.Server.Wizard5_7_3628_12").GetName().Name);
     }
 }
