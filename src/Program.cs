@@ -28,8 +28,7 @@ namespace SetITHitWebDAVServerLicense
                     // Must be attached before RunRegWizard runs, or the wizard assembly may fail
                     // to resolve.
                     AppDomain.CurrentDomain.AssemblyResolve += currentDomain_AssemblyResolve;
-             
-                  
+
                     Application.EnableVisualStyles();
                     Application.SetCompatibleTextRenderingDefault(false);
 
@@ -68,7 +67,5 @@ namespace SetITHitWebDAVServerLicense
         {
             WebDavWizard.RegistrationRun();
         }
-
-
     }
 }
